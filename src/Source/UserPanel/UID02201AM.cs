@@ -812,7 +812,7 @@ namespace Ixlelin.UserPanel
 
 		private static bool IsItemColumn(string sCOLUMN_NAME)
 		{
-			PropertyInfo oProperty = typeof(Entity.PARTBLMEntity).GetProperty(sCOLUMN_NAME.Trim(),
+			PropertyInfo oProperty = typeof(Entity.PARTBLMEntity).GetProperty(sCOLUMN_NAME.Trim().Replace("PARTBLM.", ""),
 				BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
 			return oProperty != null;
 		}

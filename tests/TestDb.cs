@@ -1,0 +1,71 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.UI;
+using Dot.StreamObject;
+using Ixlelin.Framework;
+using Ixlelin.Framework.Util;
+using Npgsql;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Ixlelin.UserPanel.Tests
+{
+	/// <summary>The test database (db/ loaded anew by scripts/test.sh), and UID02201A run as its host runs it.</summary>
+	static class TestDb
+	{
+		public static string Scalar(string cSQL)
+		{
+			using (NpgsqlConnection c = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["IXLELIN"].ConnectionString))
+			{
+				c.Open();
+				return Convert.ToString(new NpgsqlCommand(cSQL, c).ExecuteScalar());
+			}
+		}
+
+		public static string SignIn(string cLOGON_ID)
+		{
+			string cBlock = Guid.NewGuid().ToString("N");
+			Scalar("INSERT INTO ZZLIVEBLOCK VALUES ('" + cBlock + "', '" + cLOGON_ID + "', 'en')");
+			return cBlock;
+		}
+
+		/// <summary>UID02201AM set up as UID02201AUI.Process sets it up, for the user of the live block.</summary>
+		public static UID02201AM Model(string cLiveBlock)
+		{
+			XLiveManagement lmgt = XLiveManagement.getInstance();
+			lmgt.DbName = ZZGeneral.DbName();
+			UID02201AM m = new UID02201AM();
+			m.Trans = new StreamContext(ZZGeneral.DbName());
+			m.Trans.Writeable = true;
+			m.ZZLiveBlock = cLiveBlock;
+			m.ZZLOGON_ID = lmgt[cLiveBlock].getValue("LOGON_ID");
+			m.Initialize();
+			return m;
+		}
+
+		/// <summary>One request of the user, with these posted names and values: OnInit, Process, Render; the HTML.</summary>
+		public static string Page(string cLOGON_ID, params string[] arrPosted)
+		{
+			string cQuery = "ZZLiveBlock=" + SignIn(cLOGON_ID);
+			for (int i = 0; i < arrPosted.Length; i += 2) cQuery += "&" + arrPosted[i] + "=" + HttpUtility.UrlEncode(arrPosted[i + 1]);
+			HttpContext objContext = new HttpContext(new HttpRequest("", "http://localhost/UID02201A.aspx", cQuery), new HttpResponse(new StringWriter()));
+			HttpContext.Current = objContext;
+			UID02201AUI objAction = new UID02201AUI();
+			objAction.OnInit(objContext);
+			objAction.Process();
+			StringWriter objWriter = new StringWriter();
+			objAction.Render(new HtmlTextWriter(objWriter));
+			return objWriter.ToString();
+		}
+
+		/// <summary>The value that the page posts back under the name.</summary>
+		public static string Value(string cHtml, string cName)
+		{
+			Match m = Regex.Match(cHtml, "name=\"" + cName + "\" value=\"([^\"]*)\"");
+			return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+		}
+	}
+}
