@@ -1,9 +1,10 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Web;
-using System.Web.UI;
+using System.Web.Hosting;
 using Dot.StreamObject;
 using Ixlelin.Framework;
 using Ixlelin.Framework.Util;
@@ -46,26 +47,43 @@ namespace Ixlelin.UserPanel.Tests
 			return m;
 		}
 
-		/// <summary>One request of the user, with these posted names and values: OnInit, Process, Render; the HTML.</summary>
+		/// <summary>
+		/// One request of the user with these posted names and values, to UID02201A.aspx of a site laid out
+		/// as scripts/start.sh lays it out (web.config and bin/), hosted by ASP.NET in an application domain of its own.
+		/// </summary>
 		public static string Page(string cLOGON_ID, params string[] arrPosted)
 		{
 			string cQuery = "ZZLiveBlock=" + SignIn(cLOGON_ID);
-			for (int i = 0; i < arrPosted.Length; i += 2) cQuery += "&" + arrPosted[i] + "=" + HttpUtility.UrlEncode(arrPosted[i + 1]);
-			HttpContext objContext = new HttpContext(new HttpRequest("", "http://localhost/UID02201A.aspx", cQuery), new HttpResponse(new StringWriter()));
-			HttpContext.Current = objContext;
-			UID02201AUI objAction = new UID02201AUI();
-			objAction.OnInit(objContext);
-			objAction.Process();
-			StringWriter objWriter = new StringWriter();
-			objAction.Render(new HtmlTextWriter(objWriter));
-			return objWriter.ToString();
+			for (int i = 0; i < arrPosted.Length; i += 2) cQuery += "&" + arrPosted[i] + "=" + Uri.EscapeDataString(arrPosted[i + 1]);
+			if (_Site == null)
+			{
+				string cDir = Path.Combine(Path.GetTempPath(), "UID02201A-" + Guid.NewGuid().ToString("N"));
+				Directory.CreateDirectory(Path.Combine(cDir, "bin"));
+				foreach (string cFile in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll")) File.Copy(cFile, Path.Combine(cDir, "bin", Path.GetFileName(cFile)));
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "web.config"), Path.Combine(cDir, "web.config"));
+				_Site = (Site)ApplicationHost.CreateApplicationHost(typeof(Site), "/", cDir);
+			}
+			return _Site.Get("UID02201A.aspx", cQuery);
 		}
+
+		static Site _Site;
 
 		/// <summary>The value that the page posts back under the name.</summary>
 		public static string Value(string cHtml, string cName)
 		{
 			Match m = Regex.Match(cHtml, "name=\"" + cName + "\" value=\"([^\"]*)\"");
-			return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+			return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
+		}
+	}
+
+	/// <summary>The test site's side: runs a request through ASP.NET and hands back the response.</summary>
+	public class Site : MarshalByRefObject
+	{
+		public string Get(string cPage, string cQuery)
+		{
+			StringWriter objWriter = new StringWriter();
+			HttpRuntime.ProcessRequest(new SimpleWorkerRequest(cPage, cQuery, objWriter));
+			return objWriter.ToString();
 		}
 	}
 }

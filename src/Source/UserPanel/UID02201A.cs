@@ -770,6 +770,8 @@ namespace Ixlelin.UserPanel
             objZZBTNS.Process();
 
             oWindow.AddToolBar(objWebBTNS);
+            oWindow.AddToolBar(objUserBTN.XWebBTNS);
+            oWindow.AddToolBar(objZZBTNS.XWebBTNS);
             objPARTBLM_USTAGE_CODE.Text = ZZVIEW_STAGEU_CODE;
 
             _STATUS_DATA["ZZVIEW_STATUS_CODE"] = ZZVIEW_STATUS_CODE;
