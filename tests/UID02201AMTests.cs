@@ -99,6 +99,7 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.False(Stored("A1003").Verified);
 
 			Assert.Equal("DataMiss", Assert.Single(Admin.Delete(Item("", "")).Exceptions).Logistic);
+			Assert.Equal("DataNotFd", Assert.Single(Admin.Delete(Item("Z9001", "")).Exceptions).Logistic);
 		}
 
 		[Fact]
@@ -126,7 +127,24 @@ namespace Ixlelin.UserPanel.Tests
 		public void Retrieves_AnItemAboveTheUsersSecurityRight_IsNotFound()
 		{
 			Assert.Equal("Unproven", Retrieve(Admin, "", "Z9001").DATA_STATUS_CODE);
+			Assert.Equal("Unproven", Retrieve(Admin, "LOOKUP", "", ";PARTBLM.ITEM_NO;PARTBLM.ITEM_NAME01", "housing").DATA_STATUS_CODE);
 			Assert.Equal("Verified", Retrieve(TestDb.Model(TestDb.SignIn("GUEST")), "", "Z9001").DATA_STATUS_CODE);
+		}
+
+		[Fact]
+		public void Retrieves_TheUsersOwnOrderSetting_ComesBeforeTheOneForAll()
+		{
+			TestDb.Scalar("INSERT INTO ZZSETTING VALUES ('', 'ZZOrderByAsc', 'YES'), ('ADMIN', 'ZZOrderByAsc', 'NO')");
+			try
+			{
+				Assert.Equal("B2001", Retrieve(Admin, "FIRST", "").ITEM_NO);
+				Assert.Equal("A1001", Retrieve(Admin, "NEXT", "A1002").ITEM_NO);
+				Assert.Equal("A1001", Retrieve(TestDb.Model(TestDb.SignIn("GUEST")), "FIRST", "").ITEM_NO);
+			}
+			finally
+			{
+				TestDb.Scalar("DELETE FROM ZZSETTING");
+			}
 		}
 
 		[Fact]
@@ -135,8 +153,17 @@ namespace Ixlelin.UserPanel.Tests
 			UID02201AE e = new UID02201AE();
 			e.CAT_CODE = "PLATE";
 			e.STATUS_CODE = "DRAFT";
-			e = Admin.Default(e);
+			TestDb.Scalar("INSERT INTO ZZDEFAULT VALUES ('UID02201A', 'PHANTOM_BIT', 'Y')");
+			try
+			{
+				e = Admin.Default(e);
+			}
+			finally
+			{
+				TestDb.Scalar("DELETE FROM ZZDEFAULT WHERE COLUMN_NAME = 'PHANTOM_BIT'");
+			}
 			Assert.Equal(new[] { "PT", "DRAFT", "SHEET", "M", "KG", "KG" }, new[] { e.ITEM_TP_CODE, e.STATUS_CODE, e.CLASS_CODE, e.MBC_CODE, e.UOM_CODE, e.UOM_ENG });
+			Assert.True(e.PHANTOM_BIT);
 		}
 
 		[Fact]
@@ -150,6 +177,9 @@ namespace Ixlelin.UserPanel.Tests
 			s.DecodeBase64 = true;
 			s.Split();
 			Assert.Equal("A1002", s["ITEM_NO"]);
+
+			a.Data["V1"] = "o'clock";
+			Assert.Empty(Admin.Search(a, new UID02201AE()).Wxf.Rows);
 		}
 
 		[Fact]

@@ -105,13 +105,14 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.Contains("name=\"Txt_PARTBLM_ITEM_NO\" value=\"A1003\" maxlength=\"18\" readonly>", html);
 			try
 			{
-				html = Post("ADMIN", "UPDATE", "VIEW", "UPDATE", new[] { ITEM_NO, "A1003", NAME, "Flat washer M8 A2" }.Concat(REQUIRED).ToArray());
+				html = Post("ADMIN", "UPDATE", "VIEW", "UPDATE", new[] { ITEM_NO, "A1003", NAME, "Flat washer M8 A2",
+					"Txt_PARTBLM_PHANTOM_BIT", "True" }.Concat(REQUIRED).ToArray());
 				Assert.Equal("VIEW", Status(html));
-				Assert.Equal("Flat washer M8 A2", TestDb.Scalar("SELECT ITEM_NAME01 FROM PARTBLM WHERE ITEM_NO = 'A1003'"));
+				Assert.Equal("Flat washer M8 A2 true", TestDb.Scalar("SELECT ITEM_NAME01 || ' ' || PHANTOM_BIT FROM PARTBLM WHERE ITEM_NO = 'A1003'"));
 			}
 			finally
 			{
-				TestDb.Scalar("UPDATE PARTBLM SET ITEM_NAME01 = 'Flat washer M8', ITEM_ABBR_NAME = 'Flat washer' WHERE ITEM_NO = 'A1003'");
+				TestDb.Scalar("UPDATE PARTBLM SET ITEM_NAME01 = 'Flat washer M8', ITEM_ABBR_NAME = 'Flat washer', PHANTOM_BIT = false WHERE ITEM_NO = 'A1003'");
 			}
 		}
 

@@ -143,7 +143,7 @@ namespace Ixlelin.Framework.UI
 			string cTitle = objCaptions.Caption(UID_CODE, "lbl_" + UID_CODE);
 
 			w.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + AComponent.E(cTitle) + "</title><script>" + SCRIPT
-				+ "</script></head><body><form method=\"post\" action=\"?\">");
+				+ "</script><style>tr.pointer{background:#fe9}</style></head><body><form method=\"post\" action=\"?\">");
 			foreach (KeyValuePair<string, string> objItem in WindowsStatus.Values.Items)
 			{
 				if (Array.IndexOf(EVENT_NAMES, objItem.Key) < 0) AComponent.Hidden(w, objItem.Key, objItem.Key == "IsPostBack" ? "1" : objItem.Value);
