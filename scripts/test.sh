@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Builds UID02201A and its tests, loads db/ into a fresh database ixlelin_test, runs the tests under Mono
 # with xunit.runner.console and ends with the line "N passed, N failed". The trace goes to tests/bin/trace.log.
-set -eu
+set -eu -o pipefail
 cd "$(dirname "$0")/.."
 bash scripts/db.sh ixlelin_test
 dotnet build tests/UID02201A.Tests.csproj -c Release -o tests/bin/out -nologo -v q

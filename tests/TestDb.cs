@@ -68,6 +68,13 @@ namespace Ixlelin.UserPanel.Tests
 
 		static Site _Site;
 
+		/// <summary>Unloads the site's application domain, before the tests' own is unloaded.</summary>
+		public static void Unload()
+		{
+			if (_Site != null) AppDomain.Unload(_Site.Domain);
+			_Site = null;
+		}
+
 		/// <summary>The value that the page posts back under the name.</summary>
 		public static string Value(string cHtml, string cName)
 		{
@@ -76,9 +83,17 @@ namespace Ixlelin.UserPanel.Tests
 		}
 	}
 
+	/// <summary>Ends the test site when the screen tests end.</summary>
+	public class SiteFixture : IDisposable
+	{
+		public void Dispose() { TestDb.Unload(); }
+	}
+
 	/// <summary>The test site's side: runs a request through ASP.NET and hands back the response.</summary>
 	public class Site : MarshalByRefObject
 	{
+		public AppDomain Domain { get { return AppDomain.CurrentDomain; } }
+
 		public string Get(string cPage, string cQuery)
 		{
 			StringWriter objWriter = new StringWriter();

@@ -6,7 +6,7 @@ using Xunit;
 namespace Ixlelin.UserPanel.Tests
 {
 	/// <summary>UID02201AUI as the host calls it, on requests that carry the posted values; the HTML it renders.</summary>
-	public class UID02201AUITests
+	public class UID02201AUITests : IClassFixture<SiteFixture>
 	{
 		const string ITEM_NO = "Txt_PARTBLM_ITEM_NO", NAME = "Txt_PARTBLM_ITEM_NAME01";
 		static readonly string[] REQUIRED = { "Txt_PARTBLM_CAT_CODE", "FAST", "Txt_PARTBLM_CLASS_CODE", "BOLT",
