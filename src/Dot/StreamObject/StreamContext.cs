@@ -29,8 +29,7 @@ namespace Dot.StreamObject
 		{
 			List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings = Mappings(objCriteria.EntityType);
 			List<object> objArgs = new List<object>();
-			string cSQL = "SELECT " + string.Join(", ", objMappings.ConvertAll(m => m.Value.ColumnName))
-				+ " FROM " + objMappings[0].Value.TableName + objCriteria.Build(objArgs);
+			string cSQL = SelectFrom(objMappings) + objCriteria.Build(objArgs);
 			List<EntityObject> objEntitys = new List<EntityObject>();
 			foreach (object[] objRow in Read(cSQL, null, objArgs.ToArray()))
 			{
@@ -58,8 +57,7 @@ namespace Dot.StreamObject
 		{
 			List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings = Mappings(objEntity.GetType());
 			List<object> objArgs = new List<object>();
-			string cSQL = "SELECT " + string.Join(", ", objMappings.ConvertAll(m => m.Value.ColumnName))
-				+ " FROM " + objMappings[0].Value.TableName + " WHERE " + KeyWhere(objEntity, objMappings, objArgs);
+			string cSQL = SelectFrom(objMappings) + " WHERE " + KeyWhere(objEntity, objMappings, objArgs);
 			List<object[]> objRows = Read(cSQL, null, objArgs.ToArray());
 			objEntity.Verified = objRows.Count > 0;
 			if (objEntity.Verified) Fill(objEntity, objMappings, objRows[0]);
@@ -190,6 +188,11 @@ namespace Dot.StreamObject
 				if (bCommit) _Transaction.Commit(); else _Transaction.Rollback();
 			}
 			Close();
+		}
+
+		private static string SelectFrom(List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings)
+		{
+			return "SELECT " + string.Join(", ", objMappings.ConvertAll(m => m.Value.ColumnName)) + " FROM " + objMappings[0].Value.TableName;
 		}
 
 		private string KeyWhere(EntityObject objEntity, List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings, List<object> objArgs)

@@ -37,8 +37,13 @@ namespace Ixlelin.Framework.UI
 
 		internal virtual void RenderInput(HtmlTextWriter w, bool bEdit, StreamContext Trans)
 		{
+			Input(w, bEdit, "");
+		}
+
+		protected void Input(HtmlTextWriter w, bool bEdit, string cAttributes)
+		{
 			w.Write("<input name=\"" + E(Name) + "\" value=\"" + E(Text) + "\"" + (Length > 0 ? " maxlength=\"" + Length + "\"" : "")
-				+ (bEdit ? Events() : " readonly") + ">");
+				+ cAttributes + (bEdit ? Events() : " readonly") + ">");
 		}
 
 		/// <summary>onblur and the dependents, on an editable field.</summary>
@@ -75,8 +80,8 @@ namespace Ixlelin.Framework.UI
 				return;
 			}
 			string[] arrField = Browser.ACTIVE_FIELD.Split('.');
-			w.Write("<input name=\"" + E(Name) + "\" value=\"" + E(Text) + "\" list=\"" + E(Name) + "_list\""
-				+ (Length > 0 ? " maxlength=\"" + Length + "\"" : "") + Events() + "><datalist id=\"" + E(Name) + "_list\">");
+			Input(w, true, " list=\"" + E(Name) + "_list\"");
+			w.Write("<datalist id=\"" + E(Name) + "_list\">");
 			foreach (VContexts objRow in VContexts.Load(Trans, "SELECT DISTINCT " + arrField[1] + " AS CODE FROM " + arrField[0] + " ORDER BY 1"))
 			{
 				w.Write("<option value=\"" + E(objRow["CODE"]) + "\">");
