@@ -167,7 +167,7 @@ namespace Ixlelin.UserPanel.Tests
 		}
 
 		[Fact]
-		public void Search_GivesRowsWhosePkDataReadsBackAsItemNo()
+		public void Search_GivesRowsWhosePkDataReadsBackAsItemNo_WithinTheUsersDataRight()
 		{
 			XEventArgs a = new XEventArgs();
 			a.Data["T1"] = "PARTBLM.ITEM_NAME01";
@@ -180,6 +180,11 @@ namespace Ixlelin.UserPanel.Tests
 
 			a.Data["V1"] = "o'clock";
 			Assert.Empty(Admin.Search(a, new UID02201AE()).Wxf.Rows);
+
+			XEventArgs all = new XEventArgs();
+			all.Top = 10;
+			Assert.DoesNotContain(Admin.Search(all, new UID02201AE()).Wxf.Rows, r => (string)r["PARTBLM.ITEM_NO"] == "Z9001");
+			Assert.Contains(TestDb.Model(TestDb.SignIn("GUEST")).Search(all, new UID02201AE()).Wxf.Rows, r => (string)r["PARTBLM.ITEM_NO"] == "Z9001");
 		}
 
 		[Fact]

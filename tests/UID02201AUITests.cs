@@ -26,7 +26,7 @@ namespace Ixlelin.UserPanel.Tests
 		}
 
 		[Fact]
-		public void Open_ShowsCaptionsFieldsButtonsLookupAndGrid()
+		public void Open_ShowsCaptionsFieldsButtonsLookupAndTheGridOfTheUsersRows()
 		{
 			string html = TestDb.Page("ADMIN", "ZZEventArgs", "RETRIEVE");
 			Assert.Contains("<title>Item master</title>", html);
@@ -49,6 +49,9 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.Equal("A1001", TestDb.Value(html, ITEM_NO));
 			Assert.Contains("<tr class=\"pointer\"><td>", html);
 			Assert.Equal("ITEM_NO=B2001", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(PickUp(html, "B2001"))));
+			Assert.All(new[] { "A1001", "A1002", "A1003" }, c => Assert.Contains(">" + c + "</button>", html));
+			Assert.DoesNotContain(">Z9001</button>", html);
+			Assert.DoesNotContain("PICKUP", TestDb.Page("UNKNOWN", "ZZEventArgs", "RETRIEVE"));
 			Assert.Contains("Security code 1", html);
 			Assert.DoesNotContain("Security code 1", TestDb.Page("GUEST", "ZZEventArgs", "RETRIEVE"));
 		}
@@ -144,14 +147,15 @@ namespace Ixlelin.UserPanel.Tests
 		[Fact]
 		public void Grid_PagesByItsPagingButtons()
 		{
-			TestDb.Scalar("INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01) SELECT 'C30' || lpad(n::text, 2, '0'), 'Cable tie' FROM generate_series(1, 11) n");
+			TestDb.Scalar("INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01) SELECT 'C30' || lpad(n::text, 2, '0'), 'Cable tie' FROM generate_series(1, 12) n");
 			try
 			{
 				string html = Post("ADMIN", "", "", "VIEW");
 				Assert.Contains("name=\"Wxf_MOVE\" value=\"2\">", html);
 				Assert.DoesNotContain(">Z9001</button>", html);
 				html = Post("ADMIN", "", "", "VIEW", "Wxf_PAGE", "1", "Wxf_MOVE", "2");
-				Assert.Contains(">Z9001</button>", html);
+				Assert.Contains(">C3012</button>", html);
+				Assert.DoesNotContain(">Z9001</button>", html);
 				Assert.DoesNotContain(">A1001</button>", html);
 				Assert.Equal("2", TestDb.Value(html, "Wxf_PAGE"));
 			}

@@ -87,7 +87,7 @@ namespace Ixlelin.Framework.Business
 
 		public void DeleteCondition(Condition objCondition) { AccessCondition(objCondition); }
 
-		private VContexts Right()
+		internal VContexts Right()
 		{
 			List<VContexts> objRows = VContexts.Load(Trans, "SELECT SECURITY_CODE1, SECURITY_CODE2, SECURITY_CODE3, SECURITY_CODE4, SECURITY_CODE5,"
 				+ " SECURITY_CODE6, SECURITY_RIGHT FROM ZZDATARIGHT WHERE LOGON_ID = @p0 AND TABLE_NAME = @p1", ZZLOGON_ID ?? "", TABLE_NAME);

@@ -20,7 +20,10 @@ namespace Ixlelin.Framework.Business
 	{
 	}
 
-	/// <summary>A query definition of ZZUSQL (a table and its ';' list of TABLE.COLUMN), loaded into oZZQLite.</summary>
+	/// <summary>
+	/// A query definition of ZZUSQL (a table and its ';' list of TABLE.COLUMN), loaded into oZZQLite, kept to the rights
+	/// of the live block's user: no rows without ACCESS on UID_CODE, and only the rows that ZZDATARIGHT lets the user reach.
+	/// </summary>
 	public class ZZSQLStatement : BLogic
 	{
 		public string UID_CODE = "";
@@ -45,6 +48,15 @@ namespace Ixlelin.Framework.Business
 					oZZQLite.AttributeMappings.Add(objMapping);
 				}
 			}
+			ZZDocsPermission objDocsPermission = new ZZDocsPermission();
+			objDocsPermission.Trans = Trans;
+			ZZDataPermission objDataPermission = new ZZDataPermission();
+			objDataPermission.Trans = Trans;
+			objDataPermission.TABLE_NAME = oZZQLite.TABLE_NAME;
+			objDataPermission.ZZLOGON_ID = XLiveManagement.getInstance()[ZZLiveBlock].getValue("LOGON_ID");
+			VContexts objRight = objDataPermission.Right();
+			if (!objDocsPermission.AccessRight(UID_CODE, objDataPermission.ZZLOGON_ID, "ACCESS")) oZZQLite.AddWhere("FALSE");
+			else if (objRight != null) oZZQLite.AddWhere("ZSECURITY_RIGHT <= " + objRight.getInteger("SECURITY_RIGHT"));
 		}
 	}
 
@@ -73,6 +85,8 @@ namespace Ixlelin.Framework.Business
 			}
 			if (objTerms.Count > 0) _Where.Add("(" + string.Join(" OR ", objTerms) + ")");
 		}
+
+		internal void AddWhere(string cWhere) { _Where.Add(cWhere); }
 
 		public void Make()
 		{

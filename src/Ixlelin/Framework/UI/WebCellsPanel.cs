@@ -19,6 +19,7 @@ namespace Ixlelin.Framework.UI
 
 		public string ZZMUKI_EDITION = "";
 		public string Name = "";
+		public string ZZLiveBlock = "";
 		public string UID_CODE = "";
 		public string USQL_CODE = "";
 		public string STATUS_CODE = "";
@@ -34,9 +35,10 @@ namespace Ixlelin.Framework.UI
 		public VContexts VIEW_STATUS = new VContexts();
 		public Wxf Wxf = new Wxf();
 
-		/// <summary>The page: the one a paging button posts, else the one kept.</summary>
+		/// <summary>The live block of the request; the page: the one a paging button posts, else the one kept.</summary>
 		public void OnInit(HttpContext objHttpContext)
 		{
+			ZZLiveBlock = objHttpContext.Request["ZZLiveBlock"] ?? "";
 			VIEW_STATUS["PAGE"] = objHttpContext.Request[Name + "_MOVE"] ?? objHttpContext.Request[Name + "_PAGE"] ?? "1";
 		}
 
@@ -52,6 +54,7 @@ namespace Ixlelin.Framework.UI
 			ZZSQLStatement objStatement = new ZZSQLStatement();
 			objStatement.Trans = Trans;
 			objStatement.UID_CODE = UID_CODE;
+			objStatement.ZZLiveBlock = ZZLiveBlock;
 			objStatement.Restrict = nPage * PageSize + 1;
 			objStatement.Process(USQL_CODE);
 			ZZQLite oZZQLite = objStatement.oZZQLite;
