@@ -80,7 +80,7 @@ namespace Ixlelin.UserPanel.Tests
 		}
 
 		[Fact]
-		public void Update_SavesTheChange_AndMissesAnUnknownItem()
+		public void Update_SavesTheChange_AndMissesAnUnknownItemOrOneAboveTheUsersRight()
 		{
 			UID02201AE e = Item("A1002", "Hex nut M8 zinc");
 			e.ITEM_ABBR_NAME = "Nut";
@@ -90,6 +90,7 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.True((DateTime.Now - p.ZCHG_DATE).TotalMinutes < 5);
 
 			Assert.Equal("DataNotFd", Assert.Single(Admin.Update(Item("T103", "None")).Exceptions).Logistic);
+			Assert.Equal("DataNotFd", Assert.Single(Admin.Update(Item("Z9001", "Housing")).Exceptions).Logistic);
 		}
 
 		[Fact]
@@ -167,7 +168,7 @@ namespace Ixlelin.UserPanel.Tests
 		}
 
 		[Fact]
-		public void Search_GivesRowsWhosePkDataReadsBackAsItemNo_WithinTheUsersDataRight()
+		public void Search_GivesRowsWhosePkDataReadsBackAsItemNo_WithinTheUsersDataRightAndTheRowsAskedFor()
 		{
 			XEventArgs a = new XEventArgs();
 			a.Data["T1"] = "PARTBLM.ITEM_NAME01";
@@ -185,6 +186,17 @@ namespace Ixlelin.UserPanel.Tests
 			all.Top = 10;
 			Assert.DoesNotContain(Admin.Search(all, new UID02201AE()).Wxf.Rows, r => (string)r["PARTBLM.ITEM_NO"] == "Z9001");
 			Assert.Contains(TestDb.Model(TestDb.SignIn("GUEST")).Search(all, new UID02201AE()).Wxf.Rows, r => (string)r["PARTBLM.ITEM_NO"] == "Z9001");
+
+			TestDb.Scalar("INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01) SELECT 'C30' || lpad(n::text, 2, '0'), 'Cable tie' FROM generate_series(1, 12) n");
+			try
+			{
+				all.Top = 20;
+				Assert.Equal(16, Admin.Search(all, new UID02201AE()).Wxf.Rows.Count);
+			}
+			finally
+			{
+				TestDb.Scalar("DELETE FROM PARTBLM WHERE ITEM_NO LIKE 'C30%'");
+			}
 		}
 
 		[Fact]

@@ -363,7 +363,7 @@ namespace Ixlelin.UserPanel
 
 			QueryRows objRows = new QueryRows(Trans);
 			objRows.CommandText = oZZQLite.SQLStatement;
-			objRows.Top = 10;
+			objRows.Top = oZZSQLStatement.Restrict;
 			objRows.Open();
 			
 			Wxf oWxf = new Wxf();
@@ -696,6 +696,7 @@ namespace Ixlelin.UserPanel
 			objRetrieveEntity = new CriteriaRetrieve(typeof(Entity.PARTBLMEntity));
 			objCondition = objRetrieveEntity.NewCondition();
 			objCondition.Equals("ITEM_NO", _Entity.ITEM_NO);
+			_DataPermission.TABLE_NAME = "PARTBLM";
 			_DataPermission.UpdateCondition(objCondition);
 			
 			EntityObject objEntity = Trans.RetrieveEntity(objRetrieveEntity);
