@@ -89,12 +89,13 @@ namespace Dot.StreamObject
 			}
 		}
 
-		/// <summary>DELETE by key.</summary>
+		/// <summary>DELETE by key (then not Verified).</summary>
 		public void DeleteEntity(EntityObject objEntity)
 		{
 			List<KeyValuePair<PropertyInfo, AttributeMapping>> objMappings = Mappings(objEntity.GetType());
 			List<object> objArgs = new List<object>();
 			Execute("DELETE FROM " + objMappings[0].Value.TableName + " WHERE " + KeyWhere(objEntity, objMappings, objArgs), objArgs.ToArray());
+			objEntity.Verified = false;
 		}
 
 		public void Commit() { End(true); }

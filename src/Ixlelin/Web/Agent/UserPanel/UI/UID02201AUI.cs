@@ -82,7 +82,7 @@ namespace Ixlelin.UserPanel
 					_XEventArgs.Data["LOOKUP_DATA"] = _UID02201AV.ZZLookup;
 					_XEventArgs.Data["LOOKUP_COLUMN_NAME"] = "ITEM_NO";
 					_UID02201AV.ZZPanels["UID02201A", "lookup"] = _UID02201AV.ZZLookup;
-					_UID02201AV.ZZPanels["UID02201A", "column"] = _UID02201AV.ZZLookup;
+					_UID02201AV.ZZPanels["UID02201A", "column"] = _UID02201AV.ZZWebOption;
 				}
 			}
 			else if (cDefined_Code == "PICKUP")
@@ -247,9 +247,10 @@ namespace Ixlelin.UserPanel
 			}
 			catch(Exception e)
 			{
+				_UID02201AV.Exceptions.Add(new LogisticException("UID02201A", e.Message));
 				ZZTrace.Error(ZFILE_NAME, e);
 				try {this.Trans.RollBack();}
-				catch(Exception) {}
+				catch(Exception e1) {ZZTrace.Error(ZFILE_NAME, e1);}
 			}
 			finally 
 			{
