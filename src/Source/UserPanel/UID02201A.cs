@@ -717,7 +717,6 @@ namespace Ixlelin.UserPanel
             objPARTBLM_XUID_CODE.Caption = _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
             objPARTBLM_XUID_CODE.Text = "UID02201A";
             oXForm.AuthObject(objPARTBLM_XUID_CODE);
-            _Captions.Caption(UID_CODE, "lbl_XUID_CODE");
             
             xDepend.Process();
             oXForm.AddXDepend(xDepend.Depends);

@@ -380,13 +380,11 @@ namespace Ixlelin.UserPanel
 			while (!objRows.EOF) 
 			{
 				string cPKData = "";
-				AttributeMapping oAttributeMapping;
 				object cValue;
 				oWxf.AddNew();
 				int i = 0;
-				foreach (AttributeMapping aoAttributeMapping in oZZQLite.AttributeMappings)
+				foreach (AttributeMapping oAttributeMapping in oZZQLite.AttributeMappings)
 				{
-					oAttributeMapping=aoAttributeMapping;
 					cValue = objRows[i];
 					oWxf[oAttributeMapping.Name] = cValue;
 					
@@ -421,7 +419,6 @@ namespace Ixlelin.UserPanel
 				return _Entity;
 			}
 
-			List<UID02201AE> _Entitys = new List<UID02201AE>();
 			CriteriaRetrieve objRetrieveEntity = new CriteriaRetrieve(typeof(Entity.PARTBLMEntity));
 			objRetrieveEntity.Top = objEventArgs.Top;
 			objCondition = objRetrieveEntity.NewCondition();

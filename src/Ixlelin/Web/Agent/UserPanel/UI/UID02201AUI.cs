@@ -266,7 +266,6 @@ namespace Ixlelin.UserPanel
 			_UID02201AV.OnInit(objHttpContext);
 
 			this.DbName = _UID02201AV.DbName;
-			this.DbName = _UID02201AV.DbName;
 			this.ZZEventArgs  = _UID02201AV.ZZEventArgs;
 			this.ZZVIEW_STATUS_CODE  = _UID02201AV.ZZVIEW_STATUS_CODE;
 			_UID02201AM.ZZLOGON_ID = _UID02201AV.ZZLOGON_ID;
