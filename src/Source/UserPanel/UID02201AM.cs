@@ -423,19 +423,19 @@ namespace Ixlelin.UserPanel
 			objRetrieveEntity.Top = objEventArgs.Top;
 			objCondition = objRetrieveEntity.NewCondition();
 		
-			Boolean AscendDate = _Setting.getBoolean("ZZOrderByAsc", "YES");
+			Boolean bZZOrderByAsc = _Setting.getBoolean("ZZOrderByAsc", "YES");
 			switch (objEventArgs.UDEF_CODE) 
 			{
 				case "FIRST":
-					objRetrieveEntity.OrderBy("ITEM_NO", AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", bZZOrderByAsc);
 					break;
 				case "LAST":
-					objRetrieveEntity.OrderBy("ITEM_NO", !AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", !bZZOrderByAsc);
 					break;
 				case "NEXT":
 					if (_Entity.P_DATA == "") 
 					{
-						if (AscendDate) 
+						if (bZZOrderByAsc) 
 						{
 							objCondition.GreaterThan("ITEM_NO",_Entity.ITEM_NO);
 						} 
@@ -445,7 +445,7 @@ namespace Ixlelin.UserPanel
 						}
 					} 
 					else {
-						if (AscendDate) 
+						if (bZZOrderByAsc) 
 						{
 							objCondition.GreaterThan("ITEM_NO", _Entity.P_DATA);
 						} 
@@ -454,10 +454,10 @@ namespace Ixlelin.UserPanel
 							objCondition.LessThan("ITEM_NO", _Entity.P_DATA);
 						}
 					}
-					objRetrieveEntity.OrderBy("ITEM_NO", AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", bZZOrderByAsc);
 					break;
 				case "PREV":
-					if (AscendDate) 
+					if (bZZOrderByAsc) 
 					{
 						objCondition.LessThan("ITEM_NO", _Entity.ITEM_NO);
 					} 
@@ -465,10 +465,10 @@ namespace Ixlelin.UserPanel
 					{
 						objCondition.GreaterThan("ITEM_NO", _Entity.ITEM_NO);
 					}
-					objRetrieveEntity.OrderBy("ITEM_NO", !AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", !bZZOrderByAsc);
 					break;
 				case "CANCEL":
-					objRetrieveEntity.OrderBy("ITEM_NO",AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO",bZZOrderByAsc);
 					break;
 				case "LOOKUP":
 					string cLOOKUP_COLUMN_NAME = objEventArgs.Data["LOOKUP_COLUMN_NAME"];
@@ -488,21 +488,21 @@ namespace Ixlelin.UserPanel
 							objOrCondition.Expression(sCOLUMN_NAME, cLOOKUP_DATA);
 						}
 					}
-					objRetrieveEntity.OrderBy("ITEM_NO", AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", bZZOrderByAsc);
 					break;
 				case "ACTIVETAB":
 					if (_Entity.ITEM_NO != "")
 					{
 						objCondition.Equals("ITEM_NO", _Entity.ITEM_NO);
 					}
-					objRetrieveEntity.OrderBy("ITEM_NO", AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", bZZOrderByAsc);
 					break;
 				default:
 					if (_Entity.ITEM_NO != "")
 					{
 						objCondition.Equals("ITEM_NO", _Entity.ITEM_NO);
 			        }
-					objRetrieveEntity.OrderBy("ITEM_NO", AscendDate);
+					objRetrieveEntity.OrderBy("ITEM_NO", bZZOrderByAsc);
 					break;
 			}
 			
@@ -803,7 +803,7 @@ namespace Ixlelin.UserPanel
 			return _Entity;
 		}
 		
-		public UID02201AE UserDefine(XEventArgs cMethod, UID02201AE _Entity)
+		public UID02201AE UserDefine(XEventArgs objEventArgs, UID02201AE _Entity)
 		{
 			return _Entity;
 		}
