@@ -42,27 +42,27 @@ namespace Ixlelin.Framework.UI
 
 		protected void Input(HtmlTextWriter w, bool bEdit, string cAttributes)
 		{
-			w.Write("<input name=\"" + E(Name) + "\" value=\"" + E(Text) + "\"" + (Length > 0 ? " maxlength=\"" + Length + "\"" : "")
+			w.Write("<input name=\"" + HtmlEncode(Name) + "\" value=\"" + HtmlEncode(Text) + "\"" + (Length > 0 ? " maxlength=\"" + Length + "\"" : "")
 				+ cAttributes + (bEdit ? Events() : " readonly") + ">");
 		}
 
 		/// <summary>onblur and the dependents, on an editable field.</summary>
 		protected string Events()
 		{
-			return (OnBlurEvents != "" ? " onblur=\"" + E(OnBlurEvents) + "\"" : "") + (XDEPEND != "" ? " data-xdepend=\"" + E(XDEPEND) + "\"" : "");
+			return (OnBlurEvents != "" ? " onblur=\"" + HtmlEncode(OnBlurEvents) + "\"" : "") + (XDEPEND != "" ? " data-xdepend=\"" + HtmlEncode(XDEPEND) + "\"" : "");
 		}
 
 		/// <summary>A control that can't be read-only: disabled, its value posted by a hidden input.</summary>
 		protected string Locked(bool bEdit)
 		{
-			return bEdit ? " name=\"" + E(Name) + "\"" + Events() : " disabled";
+			return bEdit ? " name=\"" + HtmlEncode(Name) + "\"" + Events() : " disabled";
 		}
 
-		internal static string E(string cText) { return HttpUtility.HtmlEncode(cText ?? ""); }
+		internal static string HtmlEncode(string cText) { return HttpUtility.HtmlEncode(cText ?? ""); }
 
 		internal static void Hidden(HtmlTextWriter w, string cName, string cValue)
 		{
-			w.Write("<input type=\"hidden\" name=\"" + E(cName) + "\" value=\"" + E(cValue) + "\">");
+			w.Write("<input type=\"hidden\" name=\"" + HtmlEncode(cName) + "\" value=\"" + HtmlEncode(cValue) + "\">");
 		}
 	}
 
@@ -80,11 +80,11 @@ namespace Ixlelin.Framework.UI
 				return;
 			}
 			string[] arrField = Browser.ACTIVE_FIELD.Split('.');
-			Input(w, true, " list=\"" + E(Name) + "_list\"");
-			w.Write("<datalist id=\"" + E(Name) + "_list\">");
+			Input(w, true, " list=\"" + HtmlEncode(Name) + "_list\"");
+			w.Write("<datalist id=\"" + HtmlEncode(Name) + "_list\">");
 			foreach (VContexts objRow in VContexts.Load(Trans, "SELECT DISTINCT " + arrField[1] + " AS CODE FROM " + arrField[0] + " ORDER BY 1"))
 			{
-				w.Write("<option value=\"" + E(objRow["CODE"]) + "\">");
+				w.Write("<option value=\"" + HtmlEncode(objRow["CODE"]) + "\">");
 			}
 			w.Write("</datalist>");
 		}
@@ -102,7 +102,7 @@ namespace Ixlelin.Framework.UI
 	{
 		internal override void RenderInput(HtmlTextWriter w, bool bEdit, StreamContext Trans)
 		{
-			w.Write("<textarea name=\"" + E(Name) + "\"" + (bEdit ? Events() : " readonly") + ">" + E(Text) + "</textarea>");
+			w.Write("<textarea name=\"" + HtmlEncode(Name) + "\"" + (bEdit ? Events() : " readonly") + ">" + HtmlEncode(Text) + "</textarea>");
 		}
 	}
 
@@ -137,9 +137,9 @@ namespace Ixlelin.Framework.UI
 			foreach (KeyValuePair<string, string> objOption in Option)
 			{
 				bFound |= objOption.Key == Text;
-				w.Write("<option value=\"" + E(objOption.Key) + "\"" + (objOption.Key == Text ? " selected" : "") + ">" + E(objOption.Value) + "</option>");
+				w.Write("<option value=\"" + HtmlEncode(objOption.Key) + "\"" + (objOption.Key == Text ? " selected" : "") + ">" + HtmlEncode(objOption.Value) + "</option>");
 			}
-			if (!bFound) w.Write("<option value=\"" + E(Text) + "\" selected>" + E(Text) + "</option>");
+			if (!bFound) w.Write("<option value=\"" + HtmlEncode(Text) + "\" selected>" + HtmlEncode(Text) + "</option>");
 			w.Write("</select>");
 		}
 	}
@@ -149,7 +149,7 @@ namespace Ixlelin.Framework.UI
 	{
 		internal override void RenderInput(HtmlTextWriter w, bool bEdit, StreamContext Trans)
 		{
-			w.Write("<span id=\"" + E(Name) + "\">" + E(Text) + "</span>");
+			w.Write("<span id=\"" + HtmlEncode(Name) + "\">" + HtmlEncode(Text) + "</span>");
 		}
 	}
 

@@ -92,8 +92,8 @@ namespace Ixlelin.Framework.UI
 
 		internal void Render(HtmlTextWriter w, ZZCaptions objCaptions)
 		{
-			w.Write("<table class=\"" + AComponent.E(Name) + "\"><tr>");
-			foreach (AttributeMapping objMapping in Wxf.Columns) w.Write("<th>" + AComponent.E(objCaptions.Caption(UID_CODE, "lbl_" + objMapping.ColumnName)) + "</th>");
+			w.Write("<table class=\"" + AComponent.HtmlEncode(Name) + "\"><tr>");
+			foreach (AttributeMapping objMapping in Wxf.Columns) w.Write("<th>" + AComponent.HtmlEncode(objCaptions.Caption(UID_CODE, "lbl_" + objMapping.ColumnName)) + "</th>");
 			w.Write("</tr>");
 			foreach (Dictionary<string, object> objRow in Wxf.Rows)
 			{
@@ -102,15 +102,15 @@ namespace Ixlelin.Framework.UI
 				for (int i = 0; i < Wxf.Columns.Count; i++)
 				{
 					string cValue = Convert.ToString(objRow[Wxf.Columns[i].Name]);
-					w.Write("<td>" + (i == 0 ? Window.Button(cValue, "RETRIEVE;PICKUP", "VIEW", cPKData) : AComponent.E(cValue)) + "</td>");
+					w.Write("<td>" + (i == 0 ? Window.Button(cValue, "RETRIEVE;PICKUP", "VIEW", cPKData) : AComponent.HtmlEncode(cValue)) + "</td>");
 				}
 				w.Write("</tr>");
 			}
 			int nPage = VIEW_STATUS.getInteger("PAGE");
 			w.Write("</table>");
 			AComponent.Hidden(w, Name + "_PAGE", nPage.ToString());
-			if (nPage > 1) w.Write("<button type=\"submit\" name=\"" + AComponent.E(Name) + "_MOVE\" value=\"" + (nPage - 1) + "\">&lt;</button>");
-			if (_More) w.Write("<button type=\"submit\" name=\"" + AComponent.E(Name) + "_MOVE\" value=\"" + (nPage + 1) + "\">&gt;</button>");
+			if (nPage > 1) w.Write("<button type=\"submit\" name=\"" + AComponent.HtmlEncode(Name) + "_MOVE\" value=\"" + (nPage - 1) + "\">&lt;</button>");
+			if (_More) w.Write("<button type=\"submit\" name=\"" + AComponent.HtmlEncode(Name) + "_MOVE\" value=\"" + (nPage + 1) + "\">&gt;</button>");
 		}
 	}
 }

@@ -142,7 +142,7 @@ namespace Ixlelin.Framework.UI
 			string cView = VIEW_STATUS_CODE == "" ? "VIEW" : VIEW_STATUS_CODE;
 			string cTitle = objCaptions.Caption(UID_CODE, "lbl_" + UID_CODE);
 
-			w.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + AComponent.E(cTitle) + "</title><script>" + SCRIPT
+			w.Write("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + AComponent.HtmlEncode(cTitle) + "</title><script>" + SCRIPT
 				+ "</script><style>tr.pointer{background:#fe9}</style></head><body><form method=\"post\" action=\"?\">");
 			foreach (KeyValuePair<string, string> objItem in WindowsStatus.Values.Items)
 			{
@@ -150,7 +150,7 @@ namespace Ixlelin.Framework.UI
 			}
 			AComponent.Hidden(w, "ZZPanels_" + UID_CODE, _Panels.Values.Encode());
 
-			w.Write("<div class=\"tab\">" + Button(cTitle, "RETRIEVE;ACTIVETAB", "VIEW", "") + " <b>" + AComponent.E(cView) + "</b></div><div class=\"toolbar\">");
+			w.Write("<div class=\"tab\">" + Button(cTitle, "RETRIEVE;ACTIVETAB", "VIEW", "") + " <b>" + AComponent.HtmlEncode(cView) + "</b></div><div class=\"toolbar\">");
 			foreach (VContexts objButton in _Buttons)
 			{
 				if (Array.IndexOf(objButton["VIEW_STATUS"].Split(','), cView) >= 0)
@@ -163,7 +163,7 @@ namespace Ixlelin.Framework.UI
 			if (_Lookup != null)
 			{
 				WebOption objOption = _Lookup.XWebOption;
-				w.Write("<div class=\"lookup\"><input name=\"" + AComponent.E(_Lookup.Name) + "\" value=\"" + AComponent.E(_Lookup.Text) + "\">");
+				w.Write("<div class=\"lookup\"><input name=\"" + AComponent.HtmlEncode(_Lookup.Name) + "\" value=\"" + AComponent.HtmlEncode(_Lookup.Text) + "\">");
 				if (objOption.STATUS_CODE == "HIDDEN")
 				{
 					AComponent.Hidden(w, objOption.Name, objOption.Text != "" || objOption.Option.Count == 0 ? objOption.Text : objOption.Option[0].Key);
@@ -178,7 +178,7 @@ namespace Ixlelin.Framework.UI
 			w.Write("<ul class=\"messages\">");
 			foreach (LogisticException le in Exceptions)
 			{
-				w.Write("<li>" + AComponent.E(objCaptions.Caption(UID_CODE, "lbl_" + le.Name) + " " + objCaptions.Caption(UID_CODE, le.Logistic)
+				w.Write("<li>" + AComponent.HtmlEncode(objCaptions.Caption(UID_CODE, "lbl_" + le.Name) + " " + objCaptions.Caption(UID_CODE, le.Logistic)
 					+ (string.IsNullOrEmpty(le.Refx) ? "" : " " + le.Refx)) + "</li>");
 			}
 			w.Write("</ul>");
@@ -193,7 +193,7 @@ namespace Ixlelin.Framework.UI
 		internal static string Button(string cCaption, string cEventArgs, string cEventStatus, string cEventOpts)
 		{
 			return "<button type=\"submit\" formaction=\"?ZZEventArgs=" + HttpUtility.UrlEncode(cEventArgs) + "&amp;ZZEventStatus=" + HttpUtility.UrlEncode(cEventStatus)
-				+ (cEventOpts == "" ? "" : "&amp;ZZEventOpts=" + HttpUtility.UrlEncode(cEventOpts)) + "\">" + AComponent.E(cCaption) + "</button>";
+				+ (cEventOpts == "" ? "" : "&amp;ZZEventOpts=" + HttpUtility.UrlEncode(cEventOpts)) + "\">" + AComponent.HtmlEncode(cCaption) + "</button>";
 		}
 
 		/// <summary>The fields in Index order: NEW_LINE starts a row, NEW_CELL a cell, with COLSPAN and ROWSPAN.</summary>
@@ -219,7 +219,7 @@ namespace Ixlelin.Framework.UI
 					w.Write((bCell ? "</td>" : "") + "<td colspan=\"" + c.COLSPAN + "\" rowspan=\"" + c.ROWSPAN + "\">");
 					bCell = true;
 				}
-				w.Write("<label>" + AComponent.E(c.Caption) + (c.Compulsory ? " *" : "") + "</label> ");
+				w.Write("<label>" + AComponent.HtmlEncode(c.Caption) + (c.Compulsory ? " *" : "") + "</label> ");
 				c.RenderInput(w, c.Editable(cView), Trans);
 				w.Write(" ");
 			}
