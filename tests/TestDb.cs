@@ -26,6 +26,20 @@ namespace Ixlelin.UserPanel.Tests
 			}
 		}
 
+		/// <summary>Runs the test with twelve more items, C3001..C3012 (right 0), in PARTBLM.</summary>
+		public static void WithTwelveItems(Action objTest)
+		{
+			Scalar("INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01) SELECT 'C30' || lpad(n::text, 2, '0'), 'Cable tie' FROM generate_series(1, 12) n");
+			try
+			{
+				objTest();
+			}
+			finally
+			{
+				Scalar("DELETE FROM PARTBLM WHERE ITEM_NO LIKE 'C30%'");
+			}
+		}
+
 		public static string SignIn(string cLOGON_ID)
 		{
 			string cBlock = Guid.NewGuid().ToString("N");

@@ -187,16 +187,11 @@ namespace Ixlelin.UserPanel.Tests
 			Assert.DoesNotContain(Admin.Search(all, new UID02201AE()).Wxf.Rows, r => (string)r["PARTBLM.ITEM_NO"] == "Z9001");
 			Assert.Contains(TestDb.Model(TestDb.SignIn("GUEST")).Search(all, new UID02201AE()).Wxf.Rows, r => (string)r["PARTBLM.ITEM_NO"] == "Z9001");
 
-			TestDb.Scalar("INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01) SELECT 'C30' || lpad(n::text, 2, '0'), 'Cable tie' FROM generate_series(1, 12) n");
-			try
+			TestDb.WithTwelveItems(() =>
 			{
 				all.Top = 20;
 				Assert.Equal(16, Admin.Search(all, new UID02201AE()).Wxf.Rows.Count);
-			}
-			finally
-			{
-				TestDb.Scalar("DELETE FROM PARTBLM WHERE ITEM_NO LIKE 'C30%'");
-			}
+			});
 		}
 
 		[Fact]

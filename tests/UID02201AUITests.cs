@@ -147,8 +147,7 @@ namespace Ixlelin.UserPanel.Tests
 		[Fact]
 		public void Grid_PagesByItsPagingButtons()
 		{
-			TestDb.Scalar("INSERT INTO PARTBLM (ITEM_NO, ITEM_NAME01) SELECT 'C30' || lpad(n::text, 2, '0'), 'Cable tie' FROM generate_series(1, 12) n");
-			try
+			TestDb.WithTwelveItems(() =>
 			{
 				string html = Post("ADMIN", "", "", "VIEW");
 				Assert.Contains("name=\"Wxf_MOVE\" value=\"2\">", html);
@@ -158,11 +157,7 @@ namespace Ixlelin.UserPanel.Tests
 				Assert.DoesNotContain(">Z9001</button>", html);
 				Assert.DoesNotContain(">A1001</button>", html);
 				Assert.Equal("2", TestDb.Value(html, "Wxf_PAGE"));
-			}
-			finally
-			{
-				TestDb.Scalar("DELETE FROM PARTBLM WHERE ITEM_NO LIKE 'C30%'");
-			}
+			});
 		}
 
 		[Fact]
